@@ -1,0 +1,31 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+//---------generic---------
+[System.Serializable]
+public class GameInit: MyMonoBehaviour {
+	public GameObject audioPlayerObj;
+	public GameInit(){}
+
+	// -- Unity fake awake function
+	public override void Awake () {
+		GlobalValues.audioPlayerObj=audioPlayerObj;
+		
+		//---Score---
+		string sHighScore=PlayerPrefs.GetString("high_score"); //null, ''
+		// A missing key comes back empty, which means no saved score; that case goes to the else
+		// branch and starts the high score at 0.
+		bool isString=string.IsNullOrEmpty(sHighScore);
+		if(!isString){
+			// A stored value above 999 is clamped to 999, so the high score is kept within 0..999
+			// however it was saved.
+			GlobalValues.highScore=int.Parse(sHighScore);
+			if(GlobalValues.highScore>999){
+				GlobalValues.highScore=999;
+			}
+		}else{
+			GlobalValues.highScore=0;
+		}
+		//---
+	}	
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+[System.Serializable]
+public class TitleStart : MonoBehaviour {
+	public int animeType=(int)LeanTweenType.easeInOutQuad;
+	public float speed=1f;
+	public GameObject startBtn;
+	public GameObject fadePanel;
+	public TitleStart(){}
+	
+	public virtual void Start(){
+		// Clears the fade panel over speed seconds; the start button only becomes usable at the
+		// end, so the player cannot tap it mid-fade.
+		LeanTween.value(gameObject, f1, 1f, 0f, speed).setEase((LeanTweenType)animeType).setOnComplete(c1);
+	}
+	
+	public virtual void f1(float val) {
+		fadePanel.GetComponent<CanvasGroup>().alpha = val;
+	}
+
+	public virtual void c1(){
+		// startBtn is optional; scenes without one still get their music.
+		if(startBtn!=null){
+			startBtn.GetComponent<Button>().interactable=true;
+		}
+		GlobalValues.audioPlayerObj.GetComponent<AudioPlayer>().playAudio(GlobalValues.AUDIO_BGM_INDEX,"audioBGMMain",true);
+		LeanTween.cancel (gameObject);
+	}
+	
+	//---sub-method---
+	public virtual void Main(){
+	}
+}
