@@ -136,11 +136,11 @@ public class AnimeCtrl : MyMonoBehaviour {
 			}			
 			//---
 			
-			if(GlobalValues.catMoveSate==GlobalValues.CatMoveState_ENUM.Fast1){
+			if(GlobalValues.catMoveSate==GlobalValues.CatMoveState_ENUM.qFast1){
 				catSpeed=GlobalValues.CAT_FAST_SPEED1;
-			}else if(GlobalValues.catMoveSate==GlobalValues.CatMoveState_ENUM.Fast2){
+			}else if(GlobalValues.catMoveSate==GlobalValues.CatMoveState_ENUM.qBuffer){
 				catSpeed=GlobalValues.CAT_SPEED+GlobalValues.catAddSpeed;				
-			}else if(GlobalValues.catMoveSate==GlobalValues.CatMoveState_ENUM.Fast3){
+			}else if(GlobalValues.catMoveSate==GlobalValues.CatMoveState_ENUM.qFast2){
 				catSpeed=GlobalValues.CAT_FAST_SPEED2;
 			}
 			
@@ -162,7 +162,7 @@ public class AnimeCtrl : MyMonoBehaviour {
 				catFace.GetComponent<Image>().sprite=faceHappy[faceIndex];
 				// Stops the cat while the face shows. catCountDown then lets it move again after
 				// the stop time.
-				GlobalValues.catMoveSate=GlobalValues.CatMoveState_ENUM.Stop;
+				GlobalValues.catMoveSate=GlobalValues.CatMoveState_ENUM.stop;
 				StartCoroutine("catCountDown", "happy");
 				// Clearing both end flags keeps this pass from also setting off the end-of-path
 				// angry or fever check.
@@ -178,13 +178,13 @@ public class AnimeCtrl : MyMonoBehaviour {
 				wouldPlayHappyInTheEnd=false;				
 				
 				catFace.GetComponent<Image>().sprite=faceAngry[faceIndex];
-				GlobalValues.catMoveSate=GlobalValues.CatMoveState_ENUM.Stop;
+				GlobalValues.catMoveSate=GlobalValues.CatMoveState_ENUM.stop;
 				StartCoroutine("catCountDown", "angry");
 				
 			}	
 			
 			// In the Stop state neither movement nor the up-down bobbing is updated.
-			if(GlobalValues.catMoveSate!=GlobalValues.CatMoveState_ENUM.Stop){
+			if(GlobalValues.catMoveSate!=GlobalValues.CatMoveState_ENUM.stop){
 				catMove (catSpeed);	
 			}
 			
@@ -208,13 +208,13 @@ public class AnimeCtrl : MyMonoBehaviour {
 			}else{
 				time=GlobalValues.CAT_ANGRY_STOP_TIME;
 			}
-			// Only "feverTime" brings back the normal face and Fast2; happy and angry resume at
-			// Fast3.
+			// Only "feverTime" brings back the normal face and qBuffer; happy and angry resume at
+			// qFast2.
 			if(kind=="feverTime"){
 				catFace.GetComponent<Image>().sprite=faceNormal[faceIndex];
-				GlobalValues.catMoveSate=GlobalValues.CatMoveState_ENUM.Fast2;
+				GlobalValues.catMoveSate=GlobalValues.CatMoveState_ENUM.qBuffer;
 			}else{
-				GlobalValues.catMoveSate=GlobalValues.CatMoveState_ENUM.Fast3;
+				GlobalValues.catMoveSate=GlobalValues.CatMoveState_ENUM.qFast2;
 			}
 			
 			StopCoroutine("catCountDown");
@@ -255,7 +255,7 @@ public class AnimeCtrl : MyMonoBehaviour {
 		// toPos is the position before this frame's move. Past CAT_DIS_POS the cat goes back to
 		// CAT_FIRST_POS, both end flags are re-armed, and the next question is asked for.
 		if(toPos.x >= GlobalValues.CAT_DIS_POS.x){
-			GlobalValues.catMoveSate=GlobalValues.CatMoveState_ENUM.Fast1;			
+			GlobalValues.catMoveSate=GlobalValues.CatMoveState_ENUM.qFast1;			
 			toPos=GlobalValues.CAT_FIRST_POS;
 			catGroup.transform.localPosition=GlobalValues.CAT_FIRST_POS;
 			
@@ -293,12 +293,12 @@ public class AnimeCtrl : MyMonoBehaviour {
 		upDownGroup.transform.localPosition = Vector3.Lerp(upDownGroup.transform.localPosition, newPos1, deltaSpeed);
 		//---
 		
-		if(GlobalValues.catMoveSate!=GlobalValues.CatMoveState_ENUM.Stop){
-			// Between the two quest positions the cat goes to Fast2, unless it is already in the
-			// Fast3 recovery speed.
+		if(GlobalValues.catMoveSate!=GlobalValues.CatMoveState_ENUM.stop){
+			// Between the two quest positions the cat goes to qBuffer, unless it is already in the
+			// qFast2 recovery speed.
 			if(toPos.x>=GlobalValues.CAT_QFAST1_POS && toPos.x<GlobalValues.CAT_QFAST2_POS){	
-				if(GlobalValues.catMoveSate!=GlobalValues.CatMoveState_ENUM.Fast3){
-					GlobalValues.catMoveSate=GlobalValues.CatMoveState_ENUM.Fast2;
+				if(GlobalValues.catMoveSate!=GlobalValues.CatMoveState_ENUM.qFast2){
+					GlobalValues.catMoveSate=GlobalValues.CatMoveState_ENUM.qBuffer;
 				}
 			}
 		}

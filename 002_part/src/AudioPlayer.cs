@@ -38,30 +38,30 @@ public class AudioPlayer : MyMonoBehaviour
 		DontDestroyOnLoad(gameObject);
 	}
 
-	public override void playAudio(int audioIndex, string audioStr, bool isLoop)
+	public virtual void playAudio(int audioIndex, string audioStr, bool isLoop)
 	{
 		// audioStr must be a clip name from tempPool, otherwise the lookup throws.
 		audioCtrl[audioIndex].clip = audioClipDic[audioStr];
 		audioCtrl[audioIndex].loop = isLoop;
 		audioCtrl[audioIndex].Play();
 	}
-	public override void stopAudio(int audioIndex)
+	public virtual void stopAudio(int audioIndex)
 	{
 		audioCtrl[audioIndex].Stop();
 	}
 
-	public override void setVolume(int audioIndex,float volume)
+	public virtual void setVolume(int audioIndex,float volume)
 	{
 		audioCtrl[audioIndex].volume = volume;
 	}
-	public override void setMuteAll(bool isMute)
+	public virtual void setMuteAll(bool isMute)
 	{
 		for(var i =0;i<audioCtrl.Length;i++)
 		{
 			audioCtrl[i].mute = isMute;
 		}
 	}
-	public override void setPitch(int audioIndex,float pitch)
+	public virtual void setPitch(int audioIndex,float pitch)
 	{
 		audioCtrl[audioIndex].pitch = pitch;
 	}

@@ -145,7 +145,7 @@ public class BtnFood : BtnCtrlParent
 	/// </summary>
 	public override void  Update ()
 	{
-		if (GlobalValues.catMoveSate == GlobalValues.CatMoveState_ENUM.move)
+		if (GlobalValues.catMoveSate == GlobalValues.CatMoveState_ENUM.qBuffer)
 		{
 			if (this.foodImgObj.GetComponent<UnityEngine.UI.Image>().color.a != 0 && !GlobalValues.isTimeUp)
 			{
@@ -154,7 +154,7 @@ public class BtnFood : BtnCtrlParent
 				return;
 			}
 		}
-		if (GlobalValues.catMoveSate != GlobalValues.CatMoveState_ENUM.move || GlobalValues.isTimeUp)
+		if (GlobalValues.catMoveSate != GlobalValues.CatMoveState_ENUM.qBuffer || GlobalValues.isTimeUp)
 		{
 			this.CachedGameObject().GetComponent<UnityEngine.UI.Button>().interactable=false;
 			this.CachedGameObject().GetComponent<UnityEngine.EventSystems.EventTrigger>().enabled=false;
@@ -166,7 +166,7 @@ public class BtnFood : BtnCtrlParent
 		this.answerIndex = this.CachedGameObject().GetComponent<FoodImgData>().foodSprIndex;
 		
 		int answerFoodNowsNumThis;
-		if (GlobalValues.catMoveSate == GlobalValues.CatMoveState_ENUM.move && !GlobalValues.isCatFever)
+		if (GlobalValues.catMoveSate == GlobalValues.CatMoveState_ENUM.qBuffer && !GlobalValues.isCatFever)
 		{
 			this.foodImgObj = this.CachedTransform().GetChild(0).gameObject;
 			var imgColor = this.foodImgObj.GetComponent<UnityEngine.UI.Image>().color;
@@ -283,7 +283,7 @@ public class BtnFood : BtnCtrlParent
 			}
 		}
 		//fever
-		else if (GlobalValues.isCatFever && GlobalValues.catMoveSate == GlobalValues.CatMoveState_ENUM.move)
+		else if (GlobalValues.isCatFever && GlobalValues.catMoveSate == GlobalValues.CatMoveState_ENUM.qBuffer)
 		{
 			//click animation
 			this.isPlayClickAnime = true;

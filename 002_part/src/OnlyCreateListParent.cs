@@ -113,7 +113,7 @@ public class OnlyCreateListParent: MyMonoBehaviour {
 		<param ref="list_direction">cell排列方向，DOWN,UP,LEFT,RIGHT</param>
 		<param ref="list_group_obj">收集cell的GameObject (ex.將cell的parent,parent,放入list_display_group);</param>
 	*/
-	override public void createUnitList(Direct_ENUM list_direct,float delta_dis,float unit_distance,Vector2 init_pos,float list_width,float list_height, GameObject create_unit, GameObject list_group_obj)
+	virtual public void createUnitList(Direct_ENUM list_direct,float delta_dis,float unit_distance,Vector2 init_pos,float list_width,float list_height, GameObject create_unit, GameObject list_group_obj)
 	{
 		//先判斷是否有被創建過 ex 剛開始為0 表示沒有被創建過 
 		int origin_child_nums = list_group_obj.transform.childCount;
@@ -216,7 +216,7 @@ public class OnlyCreateListParent: MyMonoBehaviour {
 		@param add_index : 從哪個索引開始創建.
 		@param create_unit_nums : 生成幾個.
 	*/
-	override public void createUnits(int add_index,int create_unit_nums)
+	virtual public void createUnits(int add_index,int create_unit_nums)
 	{
 		int oi_one_row_nums = one_row_nums;
 
@@ -299,12 +299,12 @@ public class OnlyCreateListParent: MyMonoBehaviour {
 		}
 	}
 
-	override public float getListWidth()
+	virtual public float getListWidth()
 	{
 		return list_width;		
 	}
 
-	override public float getListHeight()
+	virtual public float getListHeight()
 	{
 		return list_height;	
 	}

@@ -243,7 +243,7 @@ public class QuestionCtrl : MyMonoBehaviour {
 			int ansColumn = foodGroupsTra.GetChild(0).childCount;
 			int ansline = foodGroupsTra.childCount;
 
-			GlobalValues.audioPlayerObj.GetComponent<AudioPlayer>().playAudio(GlobalValues.AUDIO_SND2_INDEX, "audioFoodChange");
+			GlobalValues.audioPlayerObj.GetComponent<AudioPlayer>().playAudio(GlobalValues.AUDIO_SND2_INDEX, "audioFoodChange", false);
 			// In fever every food button on screen turns into the fever food.
 			for (int column = 0; column < ansColumn; column++) {
 				for(int line = 0; line < ansline; line++){

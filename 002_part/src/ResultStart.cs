@@ -23,7 +23,7 @@ public class ResultStart : MonoBehaviour {
 	/// Main music starts only after the fade ends.
 	/// </summary>
 	public virtual void c1(){
-		GlobalValues.audioPlayerObj.GetComponent<AudioPlayer>().playAudio(GlobalValues.AUDIO_BGM_INDEX, "audioBGMMain");
+		GlobalValues.audioPlayerObj.GetComponent<AudioPlayer>().playAudio(GlobalValues.AUDIO_BGM_INDEX, "audioBGMMain", true);
 		LeanTween.cancel (gameObject);
 		
 	}
