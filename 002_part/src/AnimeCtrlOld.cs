@@ -141,8 +141,7 @@ public class AnimeCtrlOld : MyMonoBehaviour {
 	}
 		
 	public virtual void SetCatAngryAnime(){
-		// The trigger name must match the Animator controller exactly as written.
-		anime.SetTrigger("catAngray");
+		anime.SetTrigger("catAngry");
 	}
 	
 	public virtual void SetCatHappyAnime(){

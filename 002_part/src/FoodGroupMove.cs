@@ -56,7 +56,7 @@ public class FoodGroupMove : MyMonoBehaviour {
 		int childNum = CachedTransform().childCount;
 		
 		if (index == 0) {
-			if (nowPos.x < GlobalValues.FOOD_DIS_POS.x) {
+			if (nowPos.x > GlobalValues.FOOD_DIS_POS.x) {
 				// Recycled row jumps to the entry position, then moves to the last sibling so the
 				// next row becomes index 0.
 				CachedTransform().localPosition = GlobalValues.FOOD_LAST_POS;

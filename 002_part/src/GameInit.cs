@@ -17,11 +17,11 @@ public class GameInit: MyMonoBehaviour {
 		// branch and starts the high score at 0.
 		bool isString=string.IsNullOrEmpty(sHighScore);
 		if(!isString){
-			// A stored value above 999 is clamped to 999, so the high score is kept within 0..999
-			// however it was saved.
+			// A stored value above MAX_SCORE is clamped to it, the ceiling that SaveHighScore saves with,
+			// so the high score is kept within 0..MAX_SCORE however it was saved.
 			GlobalValues.highScore=int.Parse(sHighScore);
-			if(GlobalValues.highScore>999){
-				GlobalValues.highScore=999;
+			if(GlobalValues.highScore>GlobalValues.MAX_SCORE){
+				GlobalValues.highScore=GlobalValues.MAX_SCORE;
 			}
 		}else{
 			GlobalValues.highScore=0;

@@ -43,7 +43,7 @@ public class WebGroupMove : MyMonoBehaviour {
 		int childNum = CachedTransform().childCount;
 		
 		if (index == 0) {
-			if (nowPos.x < GlobalValues.WEB_DIS_POS.x) {
+			if (nowPos.x > GlobalValues.WEB_DIS_POS.x) {
 				CachedTransform().localPosition = GlobalValues.WEB_LAST_POS;
 				
 				
