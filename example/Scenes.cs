@@ -188,7 +188,9 @@ public static class Scenes {
 		Digits("score", null, 6).AddComponent<SetScore>();
 		Digits("highScore", null, 6).AddComponent<SetHighScore>();
 		Digits("foodCount", null, 3).AddComponent<SetFoodCount>();
-		Obj("newRecordCtrl").AddComponent<SetShowNewRecord>().newRecordsObj = Img("newRecord", null);
+		SetShowNewRecord newRecord = Obj("newRecordCtrl").AddComponent<SetShowNewRecord>();
+		newRecord.newRecordsObj = Img("newRecord", null);
+		newRecord.newRecordsObj.SetActive(false);
 		RestartGame retry = Img("retryBtn", null).AddComponent<RestartGame>();
 		Clicks(retry.gameObject, retry.onBtn).interactable = false;
 		retry.gameObject.AddComponent<BtnTimeCancel>();
