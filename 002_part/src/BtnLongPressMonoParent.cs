@@ -54,12 +54,12 @@ public class BtnLongPressMonoParent : MyMonoBehaviour {
 		trigger.triggers.Add(up);
 	}
 
-	// true calls the long-press function, once until the next press.
+	// true calls the long-press function.
 	public virtual void setLongPress(bool is_long){
-		if(is_long && !is_long_press && long_press!=null){
+		is_long_press = is_long;
+		if(is_long && long_press!=null){
 			long_press();
 		}
-		is_long_press = is_long;
 	}
 
 	public virtual IEnumerator longPressCount(){
