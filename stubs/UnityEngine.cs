@@ -15,6 +15,11 @@ namespace UnityEngine {
 		internal virtual bool alive => !destroyed;
 
 		public static implicit operator bool(Object obj) => !ReferenceEquals(obj, null) && obj.alive;
+		/// <summary>As in the engine, a destroyed object equals null.</summary>
+		public static bool operator ==(Object a, Object b) => ReferenceEquals(a, b) || (!a && !b);
+		public static bool operator !=(Object a, Object b) => !(a == b);
+		public override bool Equals(object other) => base.Equals(other);
+		public override int GetHashCode() => base.GetHashCode();
 
 		public static Object Instantiate(Object original) => FrameRunner.Clone((GameObject)original);
 		public static void Destroy(Object obj) => FrameRunner.Destroy((GameObject)obj);
@@ -231,10 +236,11 @@ namespace UnityEngine {
 
 	/// <summary>
 	/// Plain: SetTrigger and Play make the state of that name on "Base Layer" current, and every state
-	/// plays a blank one-second clip, so normalizedTime counts the seconds since the state began.
+	/// plays the animator's blank clip, one second long unless its length is set, so normalizedTime
+	/// counts the clip's loops since the state began.
 	/// </summary>
 	public class Animator : Behaviour {
-		static readonly AnimationClip placeholder = new AnimationClip { name = "placeholder" };
+		readonly AnimationClip placeholder = new AnimationClip { name = "placeholder" };
 		double enteredAt;
 
 		public string state { get; private set; } = "normal";
@@ -252,7 +258,7 @@ namespace UnityEngine {
 			enteredAt = Time.now;
 		}
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) =>
-			new AnimatorStateInfo { nameHash = StringToHash("Base Layer." + state), normalizedTime = (float)(Time.now - enteredAt) };
+			new AnimatorStateInfo { nameHash = StringToHash("Base Layer." + state), normalizedTime = (float)(Time.now - enteredAt) / placeholder.length };
 		public AnimationInfo[] GetCurrentAnimationClipState(int layerIndex) => new[] { new AnimationInfo { clip = placeholder } };
 	}
 
