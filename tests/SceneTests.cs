@@ -48,6 +48,10 @@ public class SceneTests : GameTest {
 		Wait(1.1f);
 		Assert.Equal("start", FrameRunner.sceneName);
 		Assert.Equal(("audioBGMMain", true), (music.clip.name, music.isPlaying));
+		FrameRunner.Load(Scenes.First);
+		FrameRunner.Step();
+		Assert.Same(player, GlobalValues.audioPlayerObj);
+		Assert.Single(FrameRunner.Roots(), root => root.GetComponent<AudioPlayer>() != null);
 	}
 
 	[Fact]

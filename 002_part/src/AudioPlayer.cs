@@ -7,7 +7,7 @@ using UnityEngine;
 public class AudioPlayer : MyMonoBehaviour
 {
 	public Dictionary<string, AudioClip> audioClipDic;
-	AudioPlayer instance;
+	static AudioPlayer instance;
 	public AudioSource[] audioCtrl;
 	public AudioClip[] tempPool;
 

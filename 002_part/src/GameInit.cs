@@ -9,7 +9,10 @@ public class GameInit: MyMonoBehaviour {
 
 	// -- Unity fake awake function
 	public override void Awake () {
-		GlobalValues.audioPlayerObj=audioPlayerObj;
+		// A player kept from an earlier load stays; this scene's copy destroys itself in its Start.
+		if(GlobalValues.audioPlayerObj==null){
+			GlobalValues.audioPlayerObj=audioPlayerObj;
+		}
 		
 		//---Score---
 		string sHighScore=PlayerPrefs.GetString("high_score"); //null, ''
