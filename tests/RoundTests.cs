@@ -123,15 +123,18 @@ public class RoundTests : GameTest {
 		Assert.Equal(0, GlobalValues.score);
 	}
 
-	[Fact]
-	public void TheCatWalksFasterAtEachCountOfRightFoods() {
+	[Theory]
+	[InlineData(0, true)]
+	[InlineData(1, true)]
+	[InlineData(-1, false)]
+	public void TheCatWalksFasterAtEachCountOfRightFoodsReachedOrSteppedOver(int past, bool faster) {
 		StartRound();
-		GlobalValues.rightFoodCount = GlobalValues.FOOD_ADD_CAT_SPEED_COUNT - GlobalValues.questionNowList.Count;
+		GlobalValues.rightFoodCount = GlobalValues.FOOD_ADD_CAT_SPEED_COUNT - GlobalValues.questionNowList.Count + past;
 		foreach (int food in GlobalValues.questionNowList) {
 			Feed(food);
 		}
 		FrameRunner.Step();
-		Assert.Equal(GlobalValues.CAT_ADD_SPEED, GlobalValues.catAddSpeed);
+		Assert.Equal(faster ? GlobalValues.CAT_ADD_SPEED : 0, GlobalValues.catAddSpeed);
 	}
 
 	[Fact]

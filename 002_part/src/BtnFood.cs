@@ -229,9 +229,9 @@ public class BtnFood : BtnCtrlParent
 						GlobalValues.feverFoodCount += GlobalValues.questionNowList.Count + GlobalValues.TEST_COUNT;
 						GlobalValues.allFoodFount += GlobalValues.questionNowList.Count + GlobalValues.TEST_COUNT;
 						
-						// Only an exact multiple raises the cat speed. Adding two or three at a
-						// time can step over the multiple, and then no speed increase happens.
-						if (GlobalValues.rightFoodCount % GlobalValues.FOOD_ADD_CAT_SPEED_COUNT == 0)
+						// Reaching or stepping over a multiple raises the cat speed, as the count
+						// rises by several foods at a time.
+						if (GlobalValues.rightFoodCount / GlobalValues.FOOD_ADD_CAT_SPEED_COUNT > (GlobalValues.rightFoodCount - GlobalValues.questionNowList.Count - GlobalValues.TEST_COUNT) / GlobalValues.FOOD_ADD_CAT_SPEED_COUNT)
 						{
 							GlobalValues.isAddCatSpeed = true;
 						}
