@@ -163,6 +163,17 @@ public class PartTests : GameTest {
 	}
 
 	[Fact]
+	public void AFadeShowsItsObjectAndWithFadeoutHidesItAgain() {
+		var obj = new GameObject("faded");
+		CanvasGroup group = obj.AddComponent<CanvasGroup>();
+		obj.AddComponent<Fade>().fadeout = true;
+		Wait(1);
+		Assert.InRange(group.alpha, 0.4f, 0.6f);
+		Wait(3.1f);
+		Assert.Equal(0, group.alpha);
+	}
+
+	[Fact]
 	public void QOutLineCtrlTurnsAllTheObjectsOutlinesOnAndOff() {
 		var obj = new GameObject("outlined");
 		Outline[] outlines = { obj.AddComponent<Outline>(), obj.AddComponent<Outline>() };

@@ -21,11 +21,11 @@ public class Fade : MonoBehaviour {
 	/// shown.
 	/// </summary>
 	public virtual void OnCompleteFunc(){
+		LeanTween.cancel (gameObject);
+
 		if(fadeout){
 			LeanTween.value(gameObject, UpdateValueExampleCallback, 1f, 0f, speed).setEase((LeanTweenType)animeType).setOnComplete(OutOnCompleteFunc);
 		}
-
-		LeanTween.cancel (gameObject);
 	}
 
 	public virtual void stopFade ()
