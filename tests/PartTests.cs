@@ -48,7 +48,7 @@ public class PartTests : GameTest {
 	}
 
 	[Fact]
-	public void TheGridPutsItsCellsOnPagesAndShowsTheFirstPage() {
+	public void TheGridPutsItsCellsOnPagesAndShowsTheFirstPageOrWithNoSizesFillsRowsAsWideAsTheList() {
 		OnlyCreateListParent list = List(OnlyCreateListParent.ListType.Grid, Direct_ENUM.down, 5);
 		list.one_row_nums = list.one_page_rows = 2;
 		list.grid_distance_x = list.grid_distance_y = 10;
@@ -59,6 +59,12 @@ public class PartTests : GameTest {
 		Assert.False(group.GetChild(1).gameObject.activeSelf);
 		Assert.Equal((120f, -160f), (At(group.GetChild(0), 3).x, At(group.GetChild(0), 3).y));
 		Assert.Equal((230f, 270f), (((RectTransform)group).sizeDelta.x, ((RectTransform)group).sizeDelta.y));
+
+		OnlyCreateListParent unpaged = List(OnlyCreateListParent.ListType.Grid, Direct_ENUM.down, 8);
+		FrameRunner.Step();
+		group = unpaged.list_group_obj.transform;
+		Assert.Equal((8, 510f, -150f), (group.childCount, At(group, 5).x, At(group, 6).y));
+		Assert.Equal(250f, ((RectTransform)group).sizeDelta.y);
 	}
 
 	[Fact]

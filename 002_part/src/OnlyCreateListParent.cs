@@ -176,9 +176,11 @@ public class OnlyCreateListParent: MyMonoBehaviour {
 
 			if(one_page_rows == 0)
 			{
-				int l_rows= list_data_count/one_row_nums;
+				// With no row size set, a row holds the cells that fit in the list's width, as createUnits lays them.
+				int l_row_nums = one_row_nums != 0 ? one_row_nums : Mathf.FloorToInt( getListWidth()/unit_width );
+				int l_rows= list_data_count/l_row_nums;
 				// Rounds the row count up. For example, 10 cells at 4 per row need 3 rows.
-				if( (list_data_count%one_row_nums) != 0){
+				if( (list_data_count%l_row_nums) != 0){
 					l_rows += 1;
 				}
 				cal_row = (int) (Mathf.Abs(init_pos.y) + ( grid_distance_y + unit_height) * l_rows + delta_scroll_rect_height);
