@@ -166,6 +166,14 @@ public class PartTests : GameTest {
 		Wait(0.2f);
 		Assert.Equal(("normal", false), (face.state, GlobalValues.isCatFever));
 		Assert.NotSame(asked, GlobalValues.answerNowList);
+
+		face.GetCurrentAnimationClipState(0)[0].clip.length = 2;
+		old.SetCatAngryAnime();
+		old.SetAnswerDropAnime();
+		Wait(1.1f);
+		Assert.Equal(("catAngry", "normal"), (face.state, answer.state));
+		Wait(1);
+		Assert.Equal("normal", face.state);
 	}
 
 	[Fact]

@@ -64,7 +64,7 @@ public class AnimeCtrlOld : MyMonoBehaviour {
 				break; 
 			} 
 			//func---
-			if(animeLen!=0 && state.normalizedTime>animeLen){
+			if(animeLen!=0 && state.normalizedTime>1){
 				isFinishCatAngry=true;
 				SetCatNormalAnime();				
 			}//if	
@@ -83,7 +83,7 @@ public class AnimeCtrlOld : MyMonoBehaviour {
 				break; 
 			} 
 			//func---
-			if(animeLen!=0 && state.normalizedTime>animeLen){
+			if(animeLen!=0 && state.normalizedTime>1){
 				SetCatNormalAnime();
 				
 				if(GlobalValues.isNextQuest){				
@@ -100,16 +100,14 @@ public class AnimeCtrlOld : MyMonoBehaviour {
 		if(state1.nameHash==answerDropAnime){
 			GlobalValues.isAnswerDrop=true;
 			float animeLen=0;
-			// The length is taken from the cat face Animator's clip, while the time used is the
-			// answer Animator's.
-			AnimationInfo[] animationInfo= anime.GetCurrentAnimationClipState(0);
+			AnimationInfo[] animationInfo= answerAnime.GetCurrentAnimationClipState(0);
 			foreach (AnimationInfo ai in animationInfo) 
 			{ 
 			    animeLen = ai.clip.length; 				
 				break; 
 			} 
 			//func---
-			if(animeLen!=0 && state1.normalizedTime>animeLen){
+			if(animeLen!=0 && state1.normalizedTime>1){
 				isFinishAnswerDrop=true;
 				SetAnswerNormalAnime();
 				GlobalFuncs.AnswerDis(CachedGameObject());
