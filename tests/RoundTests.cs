@@ -104,7 +104,7 @@ public class RoundTests : GameTest {
 		FrameRunner.Step();
 		Assert.Equal("faceHappy0", Get<Image>("catFace").sprite.name);
 		Assert.Equal("audioCatHappy", GlobalValues.audioPlayerObj.GetComponents<AudioSource>()[GlobalValues.AUDIO_SND_INDEX].clip.name);
-		Wait(1.2f);
+		Wait(1.5f);
 		Assert.Equal("add", Get<Animator>("scoreAdd").state);
 		Assert.Equal(score.ToString("0000"), Shown("scoreAddNumbers"));
 	}

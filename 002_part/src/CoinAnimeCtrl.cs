@@ -58,7 +58,7 @@ public class CoinAnimeCtrl : MyMonoBehaviour {
 				break;
 			} 
 			
-			if(animeLen!=0 && coinAnimeState.normalizedTime>=animeLen){
+			if(animeLen!=0 && coinAnimeState.normalizedTime>=1){
 				coinAnime.Play ("coinNormal");
 				Vector3 to=(Vector3)GlobalValues.COIN_TARGET;
 				// Each flight lasts COIN_FLY_SPEED times (sibling index+1). For example, with 0.2
@@ -70,7 +70,7 @@ public class CoinAnimeCtrl : MyMonoBehaviour {
 
 	public virtual void flyOnCompleteFunc(){
 		// The score pop is only set off when the last coin arrives, so it plays once per batch.
-		if(coinI==thisParentTrans.childCount-1){
+		if(coinI==thisParentTrans.parent.childCount-1){
 			scoreAnime.SetTrigger ("add"); 
 			scoreAddNumbersObj.GetComponent<NumbersCtrl>().setNumber (GlobalValues.addScore);
 		}
