@@ -42,8 +42,8 @@ public class ScoreCtrl : MyMonoBehaviour
 				child.GetComponent<UnityEngine.CanvasGroup>().alpha = 0;
 			}
 			var childPos = new UnityEngine.Vector3(child.localPosition.x, child.localPosition.y, child.localPosition.z);
-			// Adds the cat's x plus the offset to each coin's current x rather than setting it, so
-			// coins move further on every call.
+			// Adds the cat's x plus the offset to each coin's x. CoinAnimeCtrl puts each coin back at
+			// its start after its flight, so the coins keep their own spacing beside the cat.
 			childPos.x = child.localPosition.x + (catX+GlobalValues.COIN_CAT_POSX_OFFSET);
 			child.localPosition = childPos;
 			child.GetChild(0).gameObject.GetComponent<CoinAnimeCtrl>().setRotate();
