@@ -91,7 +91,7 @@ public class AnimeCtrl : MyMonoBehaviour {
 		
 		
 		catSpeed=GlobalValues.CAT_FAST_SPEED1;	
-		yOffset=GlobalValues.MOVE_OFFEST;		
+		yOffset=GlobalValues.MOVE_OFFSET;		
 		
 		if(scoreObj==null){
 			objs=GameObject.FindGameObjectsWithTag("SCORE");
@@ -136,11 +136,11 @@ public class AnimeCtrl : MyMonoBehaviour {
 			}			
 			//---
 			
-			if(GlobalValues.catMoveSate==GlobalValues.CatMoveState_ENUM.qFast1){
+			if(GlobalValues.catMoveState==GlobalValues.CatMoveState_ENUM.qFast1){
 				catSpeed=GlobalValues.CAT_FAST_SPEED1;
-			}else if(GlobalValues.catMoveSate==GlobalValues.CatMoveState_ENUM.qBuffer){
+			}else if(GlobalValues.catMoveState==GlobalValues.CatMoveState_ENUM.qBuffer){
 				catSpeed=GlobalValues.CAT_SPEED+GlobalValues.catAddSpeed;				
-			}else if(GlobalValues.catMoveSate==GlobalValues.CatMoveState_ENUM.qFast2){
+			}else if(GlobalValues.catMoveState==GlobalValues.CatMoveState_ENUM.qFast2){
 				catSpeed=GlobalValues.CAT_FAST_SPEED2;
 			}
 			
@@ -162,7 +162,7 @@ public class AnimeCtrl : MyMonoBehaviour {
 				catFace.GetComponent<Image>().sprite=faceHappy[faceIndex];
 				// Stops the cat while the face shows. catCountDown then lets it move again after
 				// the stop time.
-				GlobalValues.catMoveSate=GlobalValues.CatMoveState_ENUM.stop;
+				GlobalValues.catMoveState=GlobalValues.CatMoveState_ENUM.stop;
 				StartCoroutine("catCountDown", "happy");
 				// Clearing both end flags keeps this pass from also setting off the end-of-path
 				// angry or fever check.
@@ -178,13 +178,13 @@ public class AnimeCtrl : MyMonoBehaviour {
 				wouldPlayHappyInTheEnd=false;				
 				
 				catFace.GetComponent<Image>().sprite=faceAngry[faceIndex];
-				GlobalValues.catMoveSate=GlobalValues.CatMoveState_ENUM.stop;
+				GlobalValues.catMoveState=GlobalValues.CatMoveState_ENUM.stop;
 				StartCoroutine("catCountDown", "angry");
 				
 			}	
 			
 			// In the Stop state neither movement nor the up-down bobbing is updated.
-			if(GlobalValues.catMoveSate!=GlobalValues.CatMoveState_ENUM.stop){
+			if(GlobalValues.catMoveState!=GlobalValues.CatMoveState_ENUM.stop){
 				catMove (catSpeed);	
 			}
 			
@@ -212,9 +212,9 @@ public class AnimeCtrl : MyMonoBehaviour {
 			// qFast2.
 			if(kind=="feverTime"){
 				catFace.GetComponent<Image>().sprite=faceNormal[faceIndex];
-				GlobalValues.catMoveSate=GlobalValues.CatMoveState_ENUM.qBuffer;
+				GlobalValues.catMoveState=GlobalValues.CatMoveState_ENUM.qBuffer;
 			}else{
-				GlobalValues.catMoveSate=GlobalValues.CatMoveState_ENUM.qFast2;
+				GlobalValues.catMoveState=GlobalValues.CatMoveState_ENUM.qFast2;
 			}
 			
 			StopCoroutine("catCountDown");
@@ -226,7 +226,7 @@ public class AnimeCtrl : MyMonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Moves the cat right by a frame-scaled share of MOVE_OFFEST and bobs the up-down group. It
+	/// Moves the cat right by a frame-scaled share of MOVE_OFFSET and bobs the up-down group. It
 	/// also handles the wrap back to the start and the checks at the end of the path.
 	/// </summary>
 	private void catMove(float speed){
@@ -238,7 +238,7 @@ public class AnimeCtrl : MyMonoBehaviour {
 		
 		//catMove---
 		Vector3 pos=catGroup.transform.localPosition;
-		Vector3 newPos = new Vector3(pos.x + GlobalValues.MOVE_OFFEST,pos.y, pos.z);
+		Vector3 newPos = new Vector3(pos.x + GlobalValues.MOVE_OFFSET,pos.y, pos.z);
 		deltaSpeed = Time.deltaTime * speed;
 		// The lerp factor is kept strictly inside 0..1, so every frame moves a little and never
 		// overshoots. A long frame still moves at most 99% of the way.
@@ -255,7 +255,7 @@ public class AnimeCtrl : MyMonoBehaviour {
 		// toPos is the position before this frame's move. Past CAT_DIS_POS the cat goes back to
 		// CAT_FIRST_POS, both end flags are re-armed, and the next question is asked for.
 		if(toPos.x >= GlobalValues.CAT_DIS_POS.x){
-			GlobalValues.catMoveSate=GlobalValues.CatMoveState_ENUM.qFast1;			
+			GlobalValues.catMoveState=GlobalValues.CatMoveState_ENUM.qFast1;			
 			toPos=GlobalValues.CAT_FIRST_POS;
 			catGroup.transform.localPosition=GlobalValues.CAT_FIRST_POS;
 			
@@ -293,12 +293,12 @@ public class AnimeCtrl : MyMonoBehaviour {
 		upDownGroup.transform.localPosition = Vector3.Lerp(upDownGroup.transform.localPosition, newPos1, deltaSpeed);
 		//---
 		
-		if(GlobalValues.catMoveSate!=GlobalValues.CatMoveState_ENUM.stop){
+		if(GlobalValues.catMoveState!=GlobalValues.CatMoveState_ENUM.stop){
 			// Between the two quest positions the cat goes to qBuffer, unless it is already in the
 			// qFast2 recovery speed.
 			if(toPos.x>=GlobalValues.CAT_QFAST1_POS && toPos.x<GlobalValues.CAT_QFAST2_POS){	
-				if(GlobalValues.catMoveSate!=GlobalValues.CatMoveState_ENUM.qFast2){
-					GlobalValues.catMoveSate=GlobalValues.CatMoveState_ENUM.qBuffer;
+				if(GlobalValues.catMoveState!=GlobalValues.CatMoveState_ENUM.qFast2){
+					GlobalValues.catMoveState=GlobalValues.CatMoveState_ENUM.qBuffer;
 				}
 			}
 		}
@@ -344,7 +344,7 @@ public class AnimeCtrl : MyMonoBehaviour {
 				}//for
 
 			}//for
-			GlobalFuncs.SetFeveBgAnime(false,CachedGameObject());		
+			GlobalFuncs.SetFeverBgAnime(false,CachedGameObject());		
 			wouldPlayHappyInTheEnd=false;		
 			GlobalValues.feverCombo=0;
 		}//if

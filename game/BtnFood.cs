@@ -145,7 +145,7 @@ public class BtnFood : BtnCtrlParent
 	/// </summary>
 	public override void  Update ()
 	{
-		if (GlobalValues.catMoveSate == GlobalValues.CatMoveState_ENUM.qBuffer)
+		if (GlobalValues.catMoveState == GlobalValues.CatMoveState_ENUM.qBuffer)
 		{
 			if (this.foodImgObj.GetComponent<UnityEngine.UI.Image>().color.a != 0 && !GlobalValues.isTimeUp)
 			{
@@ -154,7 +154,7 @@ public class BtnFood : BtnCtrlParent
 				return;
 			}
 		}
-		if (GlobalValues.catMoveSate != GlobalValues.CatMoveState_ENUM.qBuffer || GlobalValues.isTimeUp)
+		if (GlobalValues.catMoveState != GlobalValues.CatMoveState_ENUM.qBuffer || GlobalValues.isTimeUp)
 		{
 			this.CachedGameObject().GetComponent<UnityEngine.UI.Button>().interactable=false;
 			this.CachedGameObject().GetComponent<UnityEngine.EventSystems.EventTrigger>().enabled=false;
@@ -166,7 +166,7 @@ public class BtnFood : BtnCtrlParent
 		this.answerIndex = this.CachedGameObject().GetComponent<FoodImgData>().foodSprIndex;
 		
 		int answerFoodNowsNumThis;
-		if (GlobalValues.catMoveSate == GlobalValues.CatMoveState_ENUM.qBuffer && !GlobalValues.isCatFever)
+		if (GlobalValues.catMoveState == GlobalValues.CatMoveState_ENUM.qBuffer && !GlobalValues.isCatFever)
 		{
 			this.foodImgObj = this.CachedTransform().GetChild(0).gameObject;
 			var imgColor = this.foodImgObj.GetComponent<UnityEngine.UI.Image>().color;
@@ -227,7 +227,7 @@ public class BtnFood : BtnCtrlParent
 						GlobalValues.continueRightFoodCount += GlobalValues.questionNowList.Count;
 						GlobalValues.rightFoodCount += GlobalValues.questionNowList.Count + GlobalValues.TEST_COUNT;
 						GlobalValues.feverFoodCount += GlobalValues.questionNowList.Count + GlobalValues.TEST_COUNT;
-						GlobalValues.allFoodFount += GlobalValues.questionNowList.Count + GlobalValues.TEST_COUNT;
+						GlobalValues.allFoodCount += GlobalValues.questionNowList.Count + GlobalValues.TEST_COUNT;
 						
 						// Reaching or stepping over a multiple raises the cat speed, as the count
 						// rises by several foods at a time.
@@ -244,7 +244,7 @@ public class BtnFood : BtnCtrlParent
 							GlobalValues.continueRightFoodCount = 0;
 							this.comboCountObj.GetComponent<NumbersCtrl>().setNumber(0);
 							GlobalFuncs.SetFever(true, this.CachedGameObject());
-							GlobalFuncs.SetFeveBgAnime(true, this.CachedGameObject());
+							GlobalFuncs.SetFeverBgAnime(true, this.CachedGameObject());
 							
 							GlobalValues.isReadyFever = false;
 						}
@@ -283,7 +283,7 @@ public class BtnFood : BtnCtrlParent
 			}
 		}
 		//fever
-		else if (GlobalValues.isCatFever && GlobalValues.catMoveSate == GlobalValues.CatMoveState_ENUM.qBuffer)
+		else if (GlobalValues.isCatFever && GlobalValues.catMoveState == GlobalValues.CatMoveState_ENUM.qBuffer)
 		{
 			//click animation
 			this.isPlayClickAnime = true;
@@ -301,7 +301,7 @@ public class BtnFood : BtnCtrlParent
 			}
 			else if (this.answerIndex == GlobalValues.feverQuestionNow)
 			{
-				GlobalValues.allFoodFount++;
+				GlobalValues.allFoodCount++;
 				
 				GlobalValues.feverCombo++;
 				

@@ -11,7 +11,7 @@ public class BtnSocial : MonoBehaviour {
 		// Activates the Play Games platform before any Social call on this screen.
 		PlayGamesPlatform.Activate();
 		// Whatever was set in the Inspector is overwritten by the global leaderboard ID.
-		leaderboardID = GlobalValues.ANDROID_LEABOARD_ID;
+		leaderboardID = GlobalValues.ANDROID_LEADERBOARD_ID;
 	}
 		
 	public virtual void onBtn(){

@@ -114,9 +114,9 @@ public class FoodGroupMove : MyMonoBehaviour {
 		disPos = GlobalValues.FOOD_DIS_POS;
 
 		
-		disPos = new Vector3(CachedTransform().localPosition.x +GlobalValues.MOVE_OFFEST, CachedTransform().localPosition.y, CachedTransform().localPosition.z);
+		disPos = new Vector3(CachedTransform().localPosition.x +GlobalValues.MOVE_OFFSET, CachedTransform().localPosition.y, CachedTransform().localPosition.z);
 
-		// Lerping toward a point MOVE_OFFEST ahead gives a per-frame step of MOVE_OFFEST times
+		// Lerping toward a point MOVE_OFFSET ahead gives a per-frame step of MOVE_OFFSET times
 		// deltaTime times speed.
 		CachedTransform().localPosition = Vector3.Lerp(CachedTransform().localPosition, disPos, Time.deltaTime * speed);
 

@@ -36,9 +36,9 @@ public class GlobalFuncs
 	{
 		string id = null;
 		#if UNITY_IPHONE
-			id = GlobalValues.IOS_LEABOARD_ID;
+			id = GlobalValues.IOS_LEADERBOARD_ID;
 		#elif UNITY_ANDROID
-			id = GlobalValues.ANDROID_LEABOARD_ID;
+			id = GlobalValues.ANDROID_LEADERBOARD_ID;
 		#endif
 
 		if(GlobalValues.score > GlobalValues.highScore)
@@ -145,7 +145,7 @@ public class GlobalFuncs
 		bakckground front1 front2 front3 particle
 		兩種狀態(正常/fever)
 	*/
-	public static void SetFeveBgAnime(bool isStart,GameObject obj)
+	public static void SetFeverBgAnime(bool isStart,GameObject obj)
 	{
 		GameObject bg_obj = null;
 		GameObject particle_obj = null;

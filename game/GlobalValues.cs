@@ -91,7 +91,7 @@ public class GlobalValues
 	[System.NonSerialized]
 	public static int feverFoodCount = 0;
 	[System.NonSerialized]
-	public static int allFoodFount = 0;
+	public static int allFoodCount = 0;
 	
 	[System.NonSerialized]
 	public static bool isOnBtnFoodSpeed = false;
@@ -122,7 +122,7 @@ public class GlobalValues
 	[System.NonSerialized]
 	public static int TIME_FOOD_ADD = 3;
 	[System.NonSerialized]
-	public static int MOVE_OFFEST = 100;
+	public static int MOVE_OFFSET = 100;
 	[System.NonSerialized]
 	public static float FOOD_SPEED1 = 0.3f;
 	[System.NonSerialized]
@@ -229,9 +229,9 @@ public class GlobalValues
 	/// before those services can resolve them.
 	/// </summary>
 	[System.NonSerialized]
-	public static string ANDROID_LEABOARD_ID = "YOUR_ANDROID_LEADERBOARD_ID";
+	public static string ANDROID_LEADERBOARD_ID = "YOUR_ANDROID_LEADERBOARD_ID";
 	[System.NonSerialized]
-	public static string IOS_LEABOARD_ID = "YOUR_IOS_LEADERBOARD_ID";
+	public static string IOS_LEADERBOARD_ID = "YOUR_IOS_LEADERBOARD_ID";
 	[System.NonSerialized]
 	public static string ANDROID_UNITYADS_ID = "YOUR_ANDROID_UNITYADS_GAME_ID";
 	[System.NonSerialized]
@@ -275,7 +275,7 @@ public class GlobalValues
 		stop,
 	}
 	[System.NonSerialized]
-	public static CatMoveState_ENUM catMoveSate = CatMoveState_ENUM.stop;
+	public static CatMoveState_ENUM catMoveState = CatMoveState_ENUM.stop;
 	[System.NonSerialized]
 	public static bool isStop = true;
 }

@@ -20,9 +20,9 @@ public class MainGameInit : MyMonoBehaviour
 		GlobalValues.continueRightFoodCount = 0;
 		GlobalValues.rightFoodCount = 0;
 		GlobalValues.feverFoodCount = 0;
-		GlobalValues.allFoodFount = 0;
+		GlobalValues.allFoodCount = 0;
 		GlobalValues.feverCombo = 0;
-		GlobalValues.catMoveSate = GlobalValues.CatMoveState_ENUM.stop ;
+		GlobalValues.catMoveState = GlobalValues.CatMoveState_ENUM.stop ;
 		GlobalValues.catAddSpeed = 0;
 		GlobalValues.isTimeUp = false;
 		

@@ -44,7 +44,7 @@ public class ReadyGo : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void  go ()
 	{
-		GlobalValues.catMoveSate = GlobalValues.CatMoveState_ENUM.qFast1;
+		GlobalValues.catMoveState = GlobalValues.CatMoveState_ENUM.qFast1;
 		this.timeObj.GetComponent<TimeCount>().startTime();
 		GlobalValues.isStop = false;
 	}

@@ -150,7 +150,7 @@ public class TimeCount : MyMonoBehaviour
 				}
 				
 				GlobalValues.audioPlayerObj.GetComponent<AudioPlayer>().setPitch(GlobalValues.AUDIO_BGM_INDEX, 1f);
-				GlobalValues.catMoveSate = GlobalValues.CatMoveState_ENUM.stop;
+				GlobalValues.catMoveState = GlobalValues.CatMoveState_ENUM.stop;
 			}
 			
 			this.timeUp.SetActive(true);

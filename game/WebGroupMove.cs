@@ -59,7 +59,7 @@ public class WebGroupMove : MyMonoBehaviour {
 		disPos = GlobalValues.WEB_DIS_POS;
 		
 		
-		disPos = new Vector3(CachedTransform().localPosition.x +GlobalValues.MOVE_OFFEST, CachedTransform().localPosition.y, CachedTransform().localPosition.z);
+		disPos = new Vector3(CachedTransform().localPosition.x +GlobalValues.MOVE_OFFSET, CachedTransform().localPosition.y, CachedTransform().localPosition.z);
 		
 		CachedTransform().localPosition = Vector3.Lerp(CachedTransform().localPosition, disPos, Time.deltaTime * speed);
 		

@@ -8,7 +8,7 @@ using Xunit;
 public class RoundTests : GameTest {
 	static readonly IEnumerable<FoodImgData> foods = Enumerable.Range(0, Scenes.FoodRows * Scenes.FoodsInRow)
 		.Select(i => Get<FoodImgData>("food" + i / Scenes.FoodsInRow + "_" + i % Scenes.FoodsInRow));
-	static GlobalValues.CatMoveState_ENUM cat => GlobalValues.catMoveSate;
+	static GlobalValues.CatMoveState_ENUM cat => GlobalValues.catMoveState;
 
 	/// <summary>Loads the main scene, taps the banner away and waits for the cat's slow walk.</summary>
 	static void StartRound() {

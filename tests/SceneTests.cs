@@ -102,7 +102,7 @@ public class SceneTests : GameTest {
 	[Fact]
 	public void TheResultSavesTheHighScoreUpToItsCeilingAndTheNextStartReadsItBack() {
 		GlobalValues.score = GlobalValues.MAX_SCORE + 1234;
-		GlobalValues.allFoodFount = 42;
+		GlobalValues.allFoodCount = 42;
 		FrameRunner.Load("result");
 		FrameRunner.Step();
 		Assert.Equal(("001233", "999999", "042"), (Shown("score"), Shown("highScore"), Shown("foodCount")));
@@ -138,6 +138,6 @@ public class SceneTests : GameTest {
 		FrameRunner.Step();
 		Tap("rankBtn");
 		Assert.True(Social.localUser.authenticated);
-		Assert.Contains("Leaderboard " + GlobalValues.ANDROID_LEABOARD_ID + ": best 4300", log.ToString());
+		Assert.Contains("Leaderboard " + GlobalValues.ANDROID_LEADERBOARD_ID + ": best 4300", log.ToString());
 	}
 }
