@@ -11,14 +11,14 @@ public class BtnStart : MonoBehaviour {
 	// --anime---
 	public virtual void onBtn(){
 		// Covers the screen with the panel over speed seconds before loading "main".
-		LeanTween.value(panel, f1, 0f, 1f, speed).setEase((LeanTweenType)animeType).setOnComplete(c1); 
+		LeanTween.value(panel, setPanelAlpha, 0f, 1f, speed).setEase((LeanTweenType)animeType).setOnComplete(loadMain); 
 	}
 	
-	public virtual void f1(float val) {
+	public virtual void setPanelAlpha(float val) {
 		panel.GetComponent<CanvasGroup>().alpha = val;
 	}
 
-	public virtual void c1(){
+	public virtual void loadMain(){
 		LeanTween.cancel (panel);
 		Application.LoadLevel("main");
 	}

@@ -23,11 +23,11 @@ public class BtnStory : MonoBehaviour {
 	/// as soon as the fade begins.
 	/// </summary>
 	public virtual void onBtn(){
-		LeanTween.value(panel, f1, 0f, 1f, speed).setEase((LeanTweenType)animeType).setOnComplete(c1); 
+		LeanTween.value(panel, setPanelAlpha, 0f, 1f, speed).setEase((LeanTweenType)animeType).setOnComplete(loadStart); 
 		stopBtn.SetActive (true);
 	}
 
-	public virtual void f1(float val) {
+	public virtual void setPanelAlpha(float val) {
 		panel.GetComponent<CanvasGroup>().alpha = val;
 	}
 
@@ -35,7 +35,7 @@ public class BtnStory : MonoBehaviour {
 	/// Cancels the panel's tweens first so no callback fires against a panel that is about to be
 	/// unloaded.
 	/// </summary>
-	public virtual void c1(){
+	public virtual void loadStart(){
 		LeanTween.cancel (panel);
 		Application.LoadLevel("start");	
 	}

@@ -75,10 +75,10 @@ public class CoinAnimeCtrl : MyMonoBehaviour {
 			scoreAddNumbersObj.GetComponent<NumbersCtrl>().setNumber (GlobalValues.addScore);
 		}
 			
-		LeanTween.value(thisParentTrans.gameObject, UpdateValueExampleCallback, 1f, 0f, GlobalValues.COIN_DIS_SPEED).setEase(LeanTweenType.easeInOutQuad).setOnComplete(OutOnCompleteFunc);
+		LeanTween.value(thisParentTrans.gameObject, setCoinAlpha, 1f, 0f, GlobalValues.COIN_DIS_SPEED).setEase(LeanTweenType.easeInOutQuad).setOnComplete(OutOnCompleteFunc);
 	}
 	
-	public virtual void UpdateValueExampleCallback(float val) {
+	public virtual void setCoinAlpha(float val) {
 		// Only the first showCoin coins fade out; the rest stay at full alpha.
 		if(coinI<GlobalValues.showCoin){
 			thisParentTrans.gameObject.GetComponent<CanvasGroup>().alpha = val;

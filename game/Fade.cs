@@ -12,7 +12,7 @@ public class Fade : MonoBehaviour {
 		fade ();
 	}
 
-	public virtual void UpdateValueExampleCallback(float val) {
+	public virtual void setAlpha(float val) {
 		gameObject.GetComponent<CanvasGroup>().alpha = val;
 	}
 
@@ -24,7 +24,7 @@ public class Fade : MonoBehaviour {
 		LeanTween.cancel (gameObject);
 
 		if(fadeout){
-			LeanTween.value(gameObject, UpdateValueExampleCallback, 1f, 0f, speed).setEase((LeanTweenType)animeType).setOnComplete(OutOnCompleteFunc);
+			LeanTween.value(gameObject, setAlpha, 1f, 0f, speed).setEase((LeanTweenType)animeType).setOnComplete(OutOnCompleteFunc);
 		}
 	}
 
@@ -41,7 +41,7 @@ public class Fade : MonoBehaviour {
 	/// speed is the length of the fade in seconds, going from alpha 0 to 1.
 	/// </summary>
 	public virtual void fade(){
-		LeanTween.value(gameObject, UpdateValueExampleCallback, 0f, 1f, speed/*how long*/).setEase((LeanTweenType)animeType).setOnComplete(OnCompleteFunc); 
+		LeanTween.value(gameObject, setAlpha, 0f, 1f, speed/*how long*/).setEase((LeanTweenType)animeType).setOnComplete(OnCompleteFunc); 
 	}
 	
 	//---sub-method---

@@ -9,35 +9,35 @@ public class OpAnimeCtrl : MonoBehaviour {
 	
 	// anime
 	public virtual void Start(){
-		// Fades the title in from 0 to 1 over speed seconds, then c2 fades it out again and loads
-		// the story scene.
-		LeanTween.value(gameObject, f1, 0f, 1f, speed).setEase((LeanTweenType)animeType).setOnComplete(c2);
+		// Fades the title in from 0 to 1 over speed seconds, then startFadeOut fades it out again and
+		// loads the story scene.
+		LeanTween.value(gameObject, fadeInTitle, 0f, 1f, speed).setEase((LeanTweenType)animeType).setOnComplete(startFadeOut);
 	}
 	
-	public virtual void f1(float val) {
+	public virtual void fadeInTitle(float val) {
 		animes[0].GetComponent<CanvasGroup>().alpha = val;
 	}
 
-	public virtual void c1(){
-		LeanTween.value(gameObject, f2, 1f, 0f, speed).setEase((LeanTweenType)animeType).setOnComplete(c2);
-		LeanTween.value(gameObject, f2_1, 0f, 1f, speed).setEase((LeanTweenType)animeType).setOnComplete(c2);
+	public virtual void crossFade(){
+		LeanTween.value(gameObject, crossFadeOut, 1f, 0f, speed).setEase((LeanTweenType)animeType).setOnComplete(startFadeOut);
+		LeanTween.value(gameObject, crossFadeIn, 0f, 1f, speed).setEase((LeanTweenType)animeType).setOnComplete(startFadeOut);
 	}
 	
-	public virtual void f2(float val) {
+	public virtual void crossFadeOut(float val) {
 		animes[0].GetComponent<CanvasGroup>().alpha = val;
 	}
 
-	public virtual void f2_1(float val) {
+	public virtual void crossFadeIn(float val) {
 		animes[0].GetComponent<CanvasGroup>().alpha = val;
 	}
 	
-	public virtual void c2(){
+	public virtual void startFadeOut(){
 		// The fade-out always lasts 1 second, whatever speed is set to.
-		LeanTween.value(gameObject, ft, 1f, 0f, 1f).setEase((LeanTweenType)animeType).setOnComplete(ct);
+		LeanTween.value(gameObject, fadeOutTitle, 1f, 0f, 1f).setEase((LeanTweenType)animeType).setOnComplete(loadStory);
 	}
 
 	// title fade out
-	public virtual void ft(float val) {
+	public virtual void fadeOutTitle(float val) {
 		animes[0].GetComponent<CanvasGroup>().alpha = val;
 	}
 
@@ -45,7 +45,7 @@ public class OpAnimeCtrl : MonoBehaviour {
 	/// Cancels every tween still running on this object before leaving the scene, so none of them
 	/// calls back after the load.
 	/// </summary>
-	public virtual void ct(){
+	public virtual void loadStory(){
 		LeanTween.cancel (gameObject);
 		Application.LoadLevel("story");
 	}	

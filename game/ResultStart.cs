@@ -10,11 +10,11 @@ public class ResultStart : MonoBehaviour {
 	public virtual void Start () {
 	
 		// Fades the panel alpha from 1 to 0; animeType is cast directly to a LeanTweenType ease.
-		LeanTween.value(gameObject, f1, 1f, 0f, speed).setEase((LeanTweenType)animeType).setOnComplete(c1);
+		LeanTween.value(gameObject, setFadePanelAlpha, 1f, 0f, speed).setEase((LeanTweenType)animeType).setOnComplete(OnCompleteFunc);
 	}
 
 
-	public virtual void f1(float val){
+	public virtual void setFadePanelAlpha(float val){
 
 		fadePanel.GetComponent<CanvasGroup> ().alpha = val;
 
@@ -22,7 +22,7 @@ public class ResultStart : MonoBehaviour {
 	/// <summary>
 	/// Main music starts only after the fade ends.
 	/// </summary>
-	public virtual void c1(){
+	public virtual void OnCompleteFunc(){
 		GlobalValues.audioPlayerObj.GetComponent<AudioPlayer>().playAudio(GlobalValues.AUDIO_BGM_INDEX, "audioBGMMain", true);
 		LeanTween.cancel (gameObject);
 		

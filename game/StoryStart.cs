@@ -10,14 +10,14 @@ public class StoryStart : MonoBehaviour {
 	public virtual void Start(){
 		// Lifts the cover panel from opaque to clear; the main music only starts once it is fully
 		// gone.
-		LeanTween.value(fadePanel, f1, 1f, 0f, speed).setEase((LeanTweenType)animeType).setOnComplete(c1);
+		LeanTween.value(fadePanel, setFadePanelAlpha, 1f, 0f, speed).setEase((LeanTweenType)animeType).setOnComplete(OnCompleteFunc);
 	}
 	
-	public virtual void f1(float val) {
+	public virtual void setFadePanelAlpha(float val) {
 		fadePanel.GetComponent<CanvasGroup>().alpha = val;
 	}
 
-	public virtual void c1(){
+	public virtual void OnCompleteFunc(){
 		LeanTween.cancel (fadePanel);
 		// The last argument true is passed for the main music track.
 		GlobalValues.audioPlayerObj.GetComponent<AudioPlayer>().playAudio(GlobalValues.AUDIO_BGM_INDEX,"audioBGMMain",true);

@@ -96,7 +96,7 @@ public class TimeCount : MyMonoBehaviour
 		StartCoroutine("CountDown", 1);
 	}
 	
-	public virtual void  UpdateValueExampleCallback (float val)
+	public virtual void  setTimeUpAlpha (float val)
 	{
 		this.timeUp.GetComponent<UnityEngine.CanvasGroup>().alpha = val;
 	}
@@ -104,15 +104,15 @@ public class TimeCount : MyMonoBehaviour
 	public virtual void  OnCompleteFunc ()
 	{
 		LeanTween.cancel(this.timeUp);
-		LeanTween.value(this.fadeOutPanel, ((System.Action<float>)(this.f1)), 0, 1.0f, this.speed).setEase((LeanTweenType)this.animeType).setOnComplete(((System.Action)(this.c1)));
+		LeanTween.value(this.fadeOutPanel, ((System.Action<float>)(this.setFadeOutPanelAlpha)), 0, 1.0f, this.speed).setEase((LeanTweenType)this.animeType).setOnComplete(((System.Action)(this.loadResult)));
 	}
 	
-	public virtual void  f1 (float val)
+	public virtual void  setFadeOutPanelAlpha (float val)
 	{
 		this.fadeOutPanel.GetComponent<UnityEngine.CanvasGroup>().alpha = val;
 	}
 	
-	public virtual void  c1 ()
+	public virtual void  loadResult ()
 	{
 		LeanTween.cancel(this.fadeOutPanel);
 		UnityEngine.Application.LoadLevel("result");
@@ -154,7 +154,7 @@ public class TimeCount : MyMonoBehaviour
 			}
 			
 			this.timeUp.SetActive(true);
-			LeanTween.value(this.timeUp, ((System.Action<float>)(this.UpdateValueExampleCallback)), 0, 1.0f, 3.0f).setEase((LeanTweenType)this.animeType).setOnComplete(((System.Action)(this.OnCompleteFunc)));
+			LeanTween.value(this.timeUp, ((System.Action<float>)(this.setTimeUpAlpha)), 0, 1.0f, 3.0f).setEase((LeanTweenType)this.animeType).setOnComplete(((System.Action)(this.OnCompleteFunc)));
 		}
 	}
 }

@@ -12,14 +12,14 @@ public class TitleStart : MonoBehaviour {
 	public virtual void Start(){
 		// Clears the fade panel over speed seconds; the start button only becomes usable at the
 		// end, so the player cannot tap it mid-fade.
-		LeanTween.value(gameObject, f1, 1f, 0f, speed).setEase((LeanTweenType)animeType).setOnComplete(c1);
+		LeanTween.value(gameObject, setFadePanelAlpha, 1f, 0f, speed).setEase((LeanTweenType)animeType).setOnComplete(OnCompleteFunc);
 	}
 	
-	public virtual void f1(float val) {
+	public virtual void setFadePanelAlpha(float val) {
 		fadePanel.GetComponent<CanvasGroup>().alpha = val;
 	}
 
-	public virtual void c1(){
+	public virtual void OnCompleteFunc(){
 		// startBtn is optional; scenes without one still get their music.
 		if(startBtn!=null){
 			startBtn.GetComponent<Button>().interactable=true;
