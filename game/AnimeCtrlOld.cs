@@ -32,7 +32,7 @@ public class AnimeCtrlOld : MyMonoBehaviour {
 		// Turns the Animator states into the global cat and answer flags. Each flag is true only
 		// while its state plays and is cleared otherwise.
 		AnimatorStateInfo state=anime.GetCurrentAnimatorStateInfo(0);
-		AnimatorStateInfo state1=answerAnime.GetCurrentAnimatorStateInfo(0);
+		AnimatorStateInfo answerState=answerAnime.GetCurrentAnimatorStateInfo(0);
 		if(state.nameHash==feverAnime){ //fever cat
 			GlobalValues.isCatFever=true;
 			float animeLen=0;
@@ -97,7 +97,7 @@ public class AnimeCtrlOld : MyMonoBehaviour {
 			GlobalValues.isCatHappy=false;
 		}//if
 		
-		if(state1.nameHash==answerDropAnime){
+		if(answerState.nameHash==answerDropAnime){
 			GlobalValues.isAnswerDrop=true;
 			float animeLen=0;
 			AnimationInfo[] animationInfo= answerAnime.GetCurrentAnimationClipState(0);
@@ -107,7 +107,7 @@ public class AnimeCtrlOld : MyMonoBehaviour {
 				break; 
 			} 
 			//func---
-			if(animeLen!=0 && state1.normalizedTime>1){
+			if(animeLen!=0 && answerState.normalizedTime>1){
 				isFinishAnswerDrop=true;
 				SetAnswerNormalAnime();
 				GlobalFuncs.AnswerDis(CachedGameObject());

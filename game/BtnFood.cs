@@ -189,8 +189,7 @@ public class BtnFood : BtnCtrlParent
 			{
 				//点击到的食物设置为答案
 				var answerplaceObj = this.answerGroupObj.transform.GetChild(this.answerFoodMax - answerFoodNowsNumThis - 1);
-				var questionplaceObj = answerplaceObj.gameObject;
-				questionplaceObj.GetComponent<UnityEngine.CanvasGroup>().alpha = 1;
+				answerplaceObj.gameObject.GetComponent<UnityEngine.CanvasGroup>().alpha = 1;
 				
 				//点击到的食物设置为答案
 				var answerObj = answerplaceObj.GetChild(0).gameObject;

@@ -26,10 +26,10 @@ public class GlobalFuncs
 		return dataIdx;
 	}
 
-	public static float ToDecimalPlace(float value1,int value2)
+	public static float ToDecimalPlace(float value,int places)
 	{
-		int pow = (int)Mathf.Pow(10, value2);
-        return (Mathf.Round(value1 * pow)) / pow;
+		int pow = (int)Mathf.Pow(10, places);
+        return (Mathf.Round(value * pow)) / pow;
 	}
 
 	public static void SaveHighScore()
@@ -80,9 +80,7 @@ public class GlobalFuncs
 
 		for(var i =0;i<childCount;i++)
 		{
-			Transform t = answerGroupObject.transform.GetChild(i);
-			GameObject fooddObj = t.gameObject;
-			fooddObj.GetComponent<CanvasGroup>().alpha =0;
+			answerGroupObject.transform.GetChild(i).gameObject.GetComponent<CanvasGroup>().alpha =0;
 		}
 		//把目前的題目空間初始化
 		GlobalValues.answerNowList = new List<int>();
@@ -217,7 +215,7 @@ public class GlobalFuncs
 			GlobalValues.audioPlayerObj.GetComponent<AudioPlayer>().setPitch(GlobalValues.AUDIO_BGM_INDEX,1f);
 		}
 	}
-	public static void SetFever(bool isBoolean,GameObject obj)
+	public static void SetFever(bool isFever,GameObject obj)
 	{
 		GameObject fever_combo_obj = null;
 		GameObject[] temp_objs = null;
@@ -227,8 +225,8 @@ public class GlobalFuncs
 			if( temp_objs != null && temp_objs.Length != 0 ) fever_combo_obj = temp_objs[0]; else Debug.LogError("no FEVER_COMBO_GROUP tag");
 		}
 
-		GlobalValues.isCatFever = isBoolean;
-		if(isBoolean)
+		GlobalValues.isCatFever = isFever;
+		if(isFever)
 		{
 			fever_combo_obj.GetComponent<CanvasGroup>().alpha =1;
 		}else{

@@ -220,7 +220,7 @@ public class OnlyCreateListParent: MyMonoBehaviour {
 	*/
 	virtual public void createUnits(int add_index,int create_unit_nums)
 	{
-		int oi_one_row_nums = one_row_nums;
+		int l_row_nums = one_row_nums;
 
 		for(int i = 0; i < create_unit_nums; i++)
 		{
@@ -259,22 +259,22 @@ public class OnlyCreateListParent: MyMonoBehaviour {
 				}else if(one_row_nums == 0 && one_page_rows != 0)
 				{
 					//操作內容
-					oi_one_row_nums = Mathf.RoundToInt( create_unit_nums/one_page_rows );
+					l_row_nums = Mathf.RoundToInt( create_unit_nums/one_page_rows );
 					// Rounds up. For example, 10 cells over 3 rows gives 3, plus 1, so 4 per row.
-					float quotient = create_unit_nums%one_page_rows;
-					if(quotient != 0)
-						oi_one_row_nums += 1;
+					float remainder = create_unit_nums%one_page_rows;
+					if(remainder != 0)
+						l_row_nums += 1;
 					
 				}else if(one_row_nums == 0 && one_page_rows == 0)
 				{
 					//操作內容
-					oi_one_row_nums = Mathf.FloorToInt( getListWidth()/unit_width );
+					l_row_nums = Mathf.FloorToInt( getListWidth()/unit_width );
 				}
 				
 
 				//定位
-				int col_count = add_index%oi_one_row_nums;
-				int row_count = Mathf.FloorToInt( 1f * (add_index / oi_one_row_nums) );
+				int col_count = add_index%l_row_nums;
+				int row_count = Mathf.FloorToInt( 1f * (add_index / l_row_nums) );
 				cObj.transform.localPosition =  new Vector3(init_pos.x+grid_distance_x*col_count+unit_width*(col_count),init_pos.y-grid_distance_y*row_count-unit_height*(row_count));
 			}else if(list_type == ListType.InLine){
 				//創建只能以InLine的方式 往上或下排列 因為該模式下面有捲動功能可以使用 所以需要知道panel的寬高

@@ -126,8 +126,8 @@ public class QuestionCtrl : MyMonoBehaviour {
 			// Walks the tiers in order while rightFoodCount reaches each threshold, so the last
 			// tier reached picks the question list; if none is reached, questionNowList keeps its
 			// old value.
-			int maxCatNum = GlobalValues.NEWFOOD_LAYER_NUM.Length;
-			for (int i = 0; i < maxCatNum; i++) {
+			int layerCount = GlobalValues.NEWFOOD_LAYER_NUM.Length;
+			for (int i = 0; i < layerCount; i++) {
 				if (GlobalValues.rightFoodCount >= GlobalValues.NEWFOOD_LAYER_NUM [i]) {
 					
 					int questionListIndex = Random.Range (GlobalValues.NEWFOOD_LAYER_INDEX_BASE[i], GlobalValues.NEWFOOD_LAYER_INDEX[i]);
@@ -189,8 +189,8 @@ public class QuestionCtrl : MyMonoBehaviour {
 		}else if(GlobalValues.isCatFever){
 			
 			
-			int maxCatNum = GlobalValues.NEWFOOD_LAYER_NUM.Length;
-			for (int i = 0; i < maxCatNum; i++) {
+			int layerCount = GlobalValues.NEWFOOD_LAYER_NUM.Length;
+			for (int i = 0; i < layerCount; i++) {
 				if (GlobalValues.rightFoodCount >= GlobalValues.NEWFOOD_LAYER_NUM [i]) {
 					
 					// Fever cat index is FEVER_CAT_INDEX plus the highest tier reached; if no tier

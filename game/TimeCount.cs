@@ -59,8 +59,8 @@ public class TimeCount : MyMonoBehaviour
 	
 	public virtual void  transTime (int time)
 	{
-		var minutesobj1_NumbersCtrl = this.minutesObj.GetComponent<NumbersCtrl>();
-		var secondsobj1_NumbersCtrl = this.secondsObj.GetComponent<NumbersCtrl>();
+		var minutesNumbers = this.minutesObj.GetComponent<NumbersCtrl>();
+		var secondsNumbers = this.secondsObj.GetComponent<NumbersCtrl>();
 		
 		// For example, 75 seconds shows as 1:15. The red alarm shows only under one minute, when
 		// secs is at most ALARM_SECOND.
@@ -68,8 +68,8 @@ public class TimeCount : MyMonoBehaviour
 		var secs = time % 60;
 		if (mins == 0 && secs <= GlobalValues.ALARM_SECOND)
 		{
-			minutesobj1_NumbersCtrl.setNumber(mins, UnityEngine.Color.red);
-			secondsobj1_NumbersCtrl.setNumber(secs, UnityEngine.Color.red);
+			minutesNumbers.setNumber(mins, UnityEngine.Color.red);
+			secondsNumbers.setNumber(secs, UnityEngine.Color.red);
 			this.colonObj.GetComponent<UnityEngine.UI.Image>().color = UnityEngine.Color.red;
 			this.alarmObj.SetActive(true);
 			
@@ -77,8 +77,8 @@ public class TimeCount : MyMonoBehaviour
 		}
 		else
 		{
-			minutesobj1_NumbersCtrl.setNumber(mins, UnityEngine.Color.white);
-			secondsobj1_NumbersCtrl.setNumber(secs, UnityEngine.Color.white);
+			minutesNumbers.setNumber(mins, UnityEngine.Color.white);
+			secondsNumbers.setNumber(secs, UnityEngine.Color.white);
 			this.colonObj.GetComponent<UnityEngine.UI.Image>().color = UnityEngine.Color.white;
 			this.alarmObj.SetActive(false);
 			this.alarmAnime.Play("normal");

@@ -6,17 +6,17 @@ using UnityEngine.Advertisements;
 /// </summary>
 public class UnityAdsObj : MyMonoBehaviour {
 
-	string bannerID = string.Empty;
+	string gameID = string.Empty;
 	string LogMsg = "LogMsg : ";
 	bool IsAds;
 
 	public override void Awake (){
 
-		bannerID = GlobalValues.ANDROID_UNITYADS_ID;
+		gameID = GlobalValues.ANDROID_UNITYADS_ID;
 
 
 		//start ad
-		Advertisement.Initialize(bannerID, GlobalValues.IS_AD_TEST);
+		Advertisement.Initialize(gameID, GlobalValues.IS_AD_TEST);
 	}
 
 	public override void Update (){
