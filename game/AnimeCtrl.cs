@@ -230,11 +230,9 @@ public class AnimeCtrl : MyMonoBehaviour {
 	/// also handles the wrap back to the start and the checks at the end of the path.
 	/// </summary>
 	private void catMove(float speed){
-		Vector3 bPos=new Vector3(); //def pos
 		Vector3 toPos=catGroup.transform.localPosition;
 		float deltaSpeed;
 		Vector3 upDownPos=upDownGroup.transform.localPosition;
-		bPos=GlobalValues.CAT_DIS_POS;
 		
 		//catMove---
 		Vector3 pos=catGroup.transform.localPosition;
@@ -314,10 +312,8 @@ public class AnimeCtrl : MyMonoBehaviour {
 			
 		}else if(GlobalValues.isReadyFever && toPos.x>=GlobalValues.CAT_QFAST2_POS && wouldPlayHappyInTheEnd){ //fever
 			feverAObj.GetComponent<CanvasGroup>().alpha=0;
-			int fW=GlobalValues.FEVER_FOOD_MINI_WIDTH;
-			int fH=GlobalValues.FEVER_FOOD_MINI_HEIGHT;
 			RectTransform rtF=feverAObj.GetComponent<RectTransform>(); 
-			rtF.sizeDelta=new Vector2(fW,fH);
+			rtF.sizeDelta=new Vector2(GlobalValues.FEVER_FOOD_MINI_WIDTH,GlobalValues.FEVER_FOOD_MINI_HEIGHT);
 			
 			//---feverTimeAll
 			GlobalValues.feverBigTime=0;

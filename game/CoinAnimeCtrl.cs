@@ -60,7 +60,7 @@ public class CoinAnimeCtrl : MyMonoBehaviour {
 			
 			if(animeLen!=0 && coinAnimeState.normalizedTime>=1){
 				coinAnime.Play ("coinNormal");
-				Vector3 to=(Vector3)GlobalValues.COIN_TARGET;
+				Vector3 to=GlobalValues.COIN_TARGET;
 				// Each flight lasts COIN_FLY_SPEED times (sibling index+1). For example, with 0.2
 				// the coins at 0,1,2 take 0.2, 0.4 and 0.6 s, so they arrive one after another.
 				LeanTween.move(thisParentTrans.gameObject.GetComponent<RectTransform>(), to, GlobalValues.COIN_FLY_SPEED*(coinI+1)).setEase(LeanTweenType.easeInOutQuad).setOnComplete(flyOnCompleteFunc);

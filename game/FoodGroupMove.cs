@@ -48,8 +48,6 @@ public class FoodGroupMove : MyMonoBehaviour {
 		// Sibling order is the recycling queue: only the row at index 0 is checked for leaving the
 		// screen.
 		index = CachedTransform().GetSiblingIndex();
-		Vector3 disPos;
-		disPos = new Vector3();
 		
 		Vector3 nowPos = CachedTransform().localPosition;
 		
@@ -111,10 +109,9 @@ public class FoodGroupMove : MyMonoBehaviour {
 			
 
 		
-		disPos = GlobalValues.FOOD_DIS_POS;
 
 		
-		disPos = new Vector3(CachedTransform().localPosition.x +GlobalValues.MOVE_OFFSET, CachedTransform().localPosition.y, CachedTransform().localPosition.z);
+		Vector3 disPos = new Vector3(CachedTransform().localPosition.x +GlobalValues.MOVE_OFFSET, CachedTransform().localPosition.y, CachedTransform().localPosition.z);
 
 		// Lerping toward a point MOVE_OFFSET ahead gives a per-frame step of MOVE_OFFSET times
 		// deltaTime times speed.

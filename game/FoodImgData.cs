@@ -17,8 +17,7 @@ public class FoodImgData : MyMonoBehaviour {
 		foodImg = CachedTransform ().GetChild (0).gameObject;
 
 		foodSprs = foodSprManager.GetComponent<FoodSprManager> ().food;
-		int spriteLength = foodSprs.Length;
-		foodSprIndex = GlobalFuncs.ReNewFood (spriteLength);
+		foodSprIndex = GlobalFuncs.ReNewFood (foodSprs.Length);
 
 		changeFoodImg (foodSprIndex);
 	}
@@ -28,10 +27,9 @@ public class FoodImgData : MyMonoBehaviour {
 		if (isBlink) {
 			// Alpha rises from 0 to about 0.98 over 60 frames and wraps, e.g. frame 90 gives 0.5.
 			float alphaNum = Time.frameCount%60/60f;
-			float aa = alphaNum;
 			
 			Color foodObjColor = foodImg.GetComponent<UnityEngine.UI.Image> ().color;
-			foodObjColor.a = aa;
+			foodObjColor.a = alphaNum;
 			foodImg.GetComponent<UnityEngine.UI.Image> ().color = foodObjColor;
 		}
 			
@@ -47,10 +45,9 @@ public class FoodImgData : MyMonoBehaviour {
 	/// tapped button comes back fully visible.
 	/// </summary>
 	public virtual void changeFoodImg(int index){
-		int oldAlpha = 1;
 		
 		Color oldFoodObj = foodImg.GetComponent<UnityEngine.UI.Image> ().color;
-		oldFoodObj.a = oldAlpha;
+		oldFoodObj.a = 1;
 		foodImg.GetComponent<UnityEngine.UI.Image> ().color = oldFoodObj;
 
 		
@@ -65,9 +62,8 @@ public class FoodImgData : MyMonoBehaviour {
 			isBlink = true;
 		} else {
 			isBlink = false;
-			int nowAlpha = 1;
 			Color foodObj = foodImg.GetComponent<UnityEngine.UI.Image> ().color;
-			foodObj.a = nowAlpha;
+			foodObj.a = 1;
 			foodImg.GetComponent<UnityEngine.UI.Image> ().color = foodObj;
 		
 		}

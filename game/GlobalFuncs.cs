@@ -10,7 +10,6 @@ public class GlobalFuncs
 {
 	public static int FindDataIndex(List<Hashtable> datas, string data_kind,int find_value)
 	{
-		bool isFind=false;
 		int dataIdx=-1;
 		for (int i = 0; i < datas.Count; i++)
 		{
@@ -18,7 +17,6 @@ public class GlobalFuncs
 			if( found_value is System.IConvertible && !(found_value is string) && !(found_value is bool) && !(found_value is char) && !(found_value is System.DateTime) && find_value == System.Convert.ToDouble(found_value))
 			{
 				dataIdx =i;				
-				isFind =true;
 				break;
 			}
 		}
@@ -50,7 +48,7 @@ public class GlobalFuncs
 				GlobalValues.highScore = GlobalValues.MAX_SCORE;
 
 			if(Social.localUser.authenticated)
-				Social.ReportScore((long)GlobalValues.highScore, id, OnReportScoreResult);
+				Social.ReportScore(GlobalValues.highScore, id, OnReportScoreResult);
 
 			PlayerPrefs.SetString("high_score",GlobalValues.highScore+"");
 			PlayerPrefs.Save();

@@ -5,12 +5,9 @@ public class MainGameInit : MyMonoBehaviour
 {
 	public override void  Awake ()
 	{
-		var self = this;
-		var cachedObj = this.CachedGameObject();
-		
 		// CreateQuestion appends to questionList and never clears it, so each scene load adds the
 		// same 28 entries again.
-		self.CreateQuestion();
+		this.CreateQuestion();
 		GlobalValues.isCatAngry = false;
 		GlobalValues.isCatHappy = false;
 		GlobalValues.isReadyFever = false;
@@ -28,7 +25,7 @@ public class MainGameInit : MyMonoBehaviour
 		
 		// Fever is switched off here as well as by the flags, so a round that ended during fever
 		// does not start the next one in fever mode.
-		GlobalFuncs.SetFever(false, cachedObj);
+		GlobalFuncs.SetFever(false, this.CachedGameObject());
 		GlobalValues.isShowNewRecord = false;
 		GlobalValues.feverBigTime = 0;
 	}

@@ -10,15 +10,11 @@ public class ParticleCtrl : MyMonoBehaviour
 	
 	public virtual void  AnimeStop ()
 	{
-		var cachedObj = this.CachedGameObject();
-		
-		cachedObj.GetComponent<UnityEngine.ParticleSystem>().Stop(true);
+		this.CachedGameObject().GetComponent<UnityEngine.ParticleSystem>().Stop(true);
 	}
 	
 	public virtual void  AnimePlay ()
 	{
-		var cachedObj = this.CachedGameObject();
-		
-		cachedObj.GetComponent<UnityEngine.ParticleSystem>().Play(true);
+		this.CachedGameObject().GetComponent<UnityEngine.ParticleSystem>().Play(true);
 	}
 }

@@ -8,8 +8,7 @@ public class QOutLineCtrl : MyMonoBehaviour {
 
 	public virtual void setOutLine(bool isTurnOn){
 		UnityEngine.UI.Outline[] outlines = CachedGameObject().GetComponents<UnityEngine.UI.Outline> ();
-		int myLength = outlines.Length;
-		for(int i=0; i<myLength; i++){
+		for(int i=0; i<outlines.Length; i++){
 			outlines[i].enabled = isTurnOn;
 		}
 	}

@@ -12,18 +12,18 @@ public class ReadyGo : UnityEngine.MonoBehaviour
 	
 	public virtual void  Start ()
 	{
-		var targetPos = new UnityEngine.Vector3(this.words.transform.localPosition.x, this.words.transform.localPosition.y, this.words.transform.localPosition.z);
+		var targetPos = this.words.transform.localPosition;
 		targetPos.x = 0;
 		// The second slide starts from OnCompleteFunc, and only its completion starts the round,
 		// so the banner is shown for about two times speed seconds.
-		LeanTween.move(this.words.GetComponent<UnityEngine.RectTransform>(),targetPos,this.speed).setEase((LeanTweenType)this.animeType).setOnComplete(((System.Action)(this.OnCompleteFunc)));
+		LeanTween.move(this.words.GetComponent<UnityEngine.RectTransform>(),targetPos,this.speed).setEase((LeanTweenType)this.animeType).setOnComplete(this.OnCompleteFunc);
 	}
 	
 	public virtual void  OnCompleteFunc ()
 	{
-		var targetPos = new UnityEngine.Vector3(this.words.transform.localPosition.x, this.words.transform.localPosition.y, this.words.transform.localPosition.z);
+		var targetPos = this.words.transform.localPosition;
 		targetPos.x = 0;
-		LeanTween.move(this.words.GetComponent<UnityEngine.RectTransform>(),targetPos,this.speed).setEase((LeanTweenType)this.animeType).setOnComplete(((System.Action)(this.OnCompleteFunc2)));
+		LeanTween.move(this.words.GetComponent<UnityEngine.RectTransform>(),targetPos,this.speed).setEase((LeanTweenType)this.animeType).setOnComplete(this.OnCompleteFunc2);
 	}
 	
 	public virtual void  OnCompleteFunc2 ()

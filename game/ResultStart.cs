@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ResultStart : MonoBehaviour {
 
-	public int animeType = 4;
+	public int animeType = (int)LeanTweenType.easeInOutQuad;
 	public float speed = 1f;
 	public GameObject fadePanel;
 

@@ -8,9 +8,7 @@ public class ScoreCtrl : MyMonoBehaviour
 	
 	public override void  Awake ()
 	{
-		var cachedObj = this.CachedGameObject();
-		
-		cachedObj.GetComponent<NumbersCtrl>().setNumber(0);
+		this.CachedGameObject().GetComponent<NumbersCtrl>().setNumber(0);
 		GlobalValues.score = 0;
 	}
 	
@@ -41,7 +39,7 @@ public class ScoreCtrl : MyMonoBehaviour
 			{
 				child.GetComponent<UnityEngine.CanvasGroup>().alpha = 0;
 			}
-			var childPos = new UnityEngine.Vector3(child.localPosition.x, child.localPosition.y, child.localPosition.z);
+			var childPos = child.localPosition;
 			// Adds the cat's x plus the offset to each coin's x. CoinAnimeCtrl puts each coin back at
 			// its start after its flight, so the coins keep their own spacing beside the cat.
 			childPos.x = child.localPosition.x + (catX+GlobalValues.COIN_CAT_POSX_OFFSET);
@@ -49,8 +47,6 @@ public class ScoreCtrl : MyMonoBehaviour
 			child.GetChild(0).gameObject.GetComponent<CoinAnimeCtrl>().setRotate();
 		}
 		
-		var parentObj = this.CachedGameObject();
-		var scoreValue = GlobalValues.score;
-		parentObj.GetComponent<NumbersCtrl>().setNumber(scoreValue);
+		this.CachedGameObject().GetComponent<NumbersCtrl>().setNumber(GlobalValues.score);
 	}
 }

@@ -104,7 +104,7 @@ public class TimeCount : MyMonoBehaviour
 	public virtual void  OnCompleteFunc ()
 	{
 		LeanTween.cancel(this.timeUp);
-		LeanTween.value(this.fadeOutPanel, ((System.Action<float>)(this.setFadeOutPanelAlpha)), 0, 1.0f, this.speed).setEase((LeanTweenType)this.animeType).setOnComplete(((System.Action)(this.loadResult)));
+		LeanTween.value(this.fadeOutPanel, this.setFadeOutPanelAlpha, 0, 1.0f, this.speed).setEase((LeanTweenType)this.animeType).setOnComplete(this.loadResult);
 	}
 	
 	public virtual void  setFadeOutPanelAlpha (float val)
@@ -154,7 +154,7 @@ public class TimeCount : MyMonoBehaviour
 			}
 			
 			this.timeUp.SetActive(true);
-			LeanTween.value(this.timeUp, ((System.Action<float>)(this.setTimeUpAlpha)), 0, 1.0f, 3.0f).setEase((LeanTweenType)this.animeType).setOnComplete(((System.Action)(this.OnCompleteFunc)));
+			LeanTween.value(this.timeUp, this.setTimeUpAlpha, 0, 1.0f, 3.0f).setEase((LeanTweenType)this.animeType).setOnComplete(this.OnCompleteFunc);
 		}
 	}
 }

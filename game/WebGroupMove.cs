@@ -35,8 +35,6 @@ public class WebGroupMove : MyMonoBehaviour {
 	private void move(float speed){
 		
 		index = CachedTransform().GetSiblingIndex();
-		Vector3 disPos;
-		disPos = new Vector3();
 		
 		Vector3 nowPos = CachedTransform().localPosition;
 		
@@ -56,10 +54,9 @@ public class WebGroupMove : MyMonoBehaviour {
 		
 		
 		
-		disPos = GlobalValues.WEB_DIS_POS;
 		
 		
-		disPos = new Vector3(CachedTransform().localPosition.x +GlobalValues.MOVE_OFFSET, CachedTransform().localPosition.y, CachedTransform().localPosition.z);
+		Vector3 disPos = new Vector3(CachedTransform().localPosition.x +GlobalValues.MOVE_OFFSET, CachedTransform().localPosition.y, CachedTransform().localPosition.z);
 		
 		CachedTransform().localPosition = Vector3.Lerp(CachedTransform().localPosition, disPos, Time.deltaTime * speed);
 		
