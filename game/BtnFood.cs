@@ -165,7 +165,7 @@ public class BtnFood : BtnCtrlParent
 	{
 		this.answerIndex = this.CachedGameObject().GetComponent<FoodImgData>().foodSprIndex;
 		
-		int answerFoodNowsNumThis;
+		int answeredCount;
 		if (GlobalValues.catMoveState == GlobalValues.CatMoveState_ENUM.qBuffer && !GlobalValues.isCatFever)
 		{
 			this.foodImgObj = this.CachedTransform().GetChild(0).gameObject;
@@ -178,17 +178,17 @@ public class BtnFood : BtnCtrlParent
 			//click animation
 			this.isPlayClickAnime = true;
 			
-			answerFoodNowsNumThis = GlobalValues.answerNowList.Count;
+			answeredCount = GlobalValues.answerNowList.Count;
 			
 			if (this.answerIndex == this.foodSprs.Length - 1)
 			{
 				//点击时间回数变更
 				this.isClickTimeFood = true;
 			}
-			else if (answerFoodNowsNumThis < GlobalValues.questionNowList.Count)
+			else if (answeredCount < GlobalValues.questionNowList.Count)
 			{
 				//点击到的食物设置为答案
-				var answerplaceObj = this.answerGroupObj.transform.GetChild(this.answerFoodMax - answerFoodNowsNumThis - 1);
+				var answerplaceObj = this.answerGroupObj.transform.GetChild(this.answerFoodMax - answeredCount - 1);
 				answerplaceObj.gameObject.GetComponent<UnityEngine.CanvasGroup>().alpha = 1;
 				
 				//点击到的食物设置为答案
@@ -221,7 +221,7 @@ public class BtnFood : BtnCtrlParent
 					
 					// This answer completes the question. The counters, the fever check and the
 					// score run only once per question.
-					if (answerFoodNowsNumThis == GlobalValues.questionNowList.Count - 1)
+					if (answeredCount == GlobalValues.questionNowList.Count - 1)
 					{
 						GlobalValues.continueRightFoodCount += GlobalValues.questionNowList.Count;
 						GlobalValues.rightFoodCount += GlobalValues.questionNowList.Count + GlobalValues.TEST_COUNT;

@@ -157,9 +157,9 @@ public class QuestionCtrl : MyMonoBehaviour {
 				
 				// Slots beyond the request length are hidden with alpha 0, not removed.
 				if (i < questionNowNum) {
-					int randNumIndex = GlobalValues.questionNowList[i];
+					int foodIndex = GlobalValues.questionNowList[i];
 					modelImgObj.GetComponent<CanvasGroup> ().alpha = 1f;
-					foodObj.GetComponent<Image>().sprite = foodSprs [randNumIndex];
+					foodObj.GetComponent<Image>().sprite = foodSprs [foodIndex];
 				} else {
 					modelImgObj.GetComponent<CanvasGroup> ().alpha = 0f;
 				}
